@@ -13,6 +13,16 @@ public class GPSManager : MonoBehaviour
     /// </summary>
     public static bool ISAUTHENTICATE = false;
 
+    void Start()
+    {
+        // Signs in when the menu starts; the result opens every call below.
+        PlayGamesPlatform.Activate();
+        Social.localUser.Authenticate((bool success) =>
+        {
+            ISAUTHENTICATE = success;
+        });
+    }
+
     public static void OpenAtom()
     {
         if (ISAUTHENTICATE)

@@ -450,10 +450,14 @@ public class MagazineItemDescription : MonoBehaviour {
                     index7++;
                 }
                 int num_user7 = 0;
-
-                // Unlike planes, the rocket count here ignores the stored RocketBonus extra units
-                // and uses only the base number.
-                num_user7 = skillParametrs.rocketParametrs[index7].num;
+                if (PrefManager.HasPref(PrefManager.RocketBonus, 0, index7))
+                {
+                    num_user7 = PrefManager.GetIntPref(PrefManager.RocketBonus, 0, index7) + skillParametrs.rocketParametrs[index7].num;
+                }
+                else
+                {
+                    num_user7 = skillParametrs.rocketParametrs[index7].num;
+                }
 
                 float daage_7 = num_user7 * skillParametrs.rocketParametrs[index7].damage * (1f + (daddict_7/100f));
                 type_7_damageText.transform.GetChild(0).GetComponent<Text>().text = daage_7.ToString();
