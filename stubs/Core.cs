@@ -138,8 +138,6 @@ namespace UnityEngine
             prefs.TryGetValue(key, out string value) && float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out float number) ? number : 0f;
 
         public static void SetInt(string key, int value) => prefs[key] = value.ToString(CultureInfo.InvariantCulture);
-
-        public static void DeleteAll() => prefs.Clear();
     }
 }
 

@@ -3,8 +3,6 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 /// <summary>
 /// Each test starts the screens as the example does, on a prefs file made for it, and reads what the
 /// example prints.
