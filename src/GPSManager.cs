@@ -148,7 +148,7 @@ public class GPSManager : MonoBehaviour
             }
             else if (PrefManager.GetIntPref(PrefManager.TotalEnemies) >= 100)
             {
-                PlayGamesPlatform.Instance.UnlockAchievement("ACHIEVEMENT_ID_CYBORG", (bool success) =>
+                PlayGamesPlatform.Instance.UnlockAchievement("ACHIEVEMENT_ID_FIRST_HUNDRED", (bool success) =>
                 {
                 });
             }

@@ -162,6 +162,11 @@ public class MenuTests
         Assert.Contains("unlocked ACHIEVEMENT_ID_CYBORG", finished);
         Assert.DoesNotContain("TERMINATOR", finished);
         Assert.DoesNotContain("CENTRIFUGE", finished);
+
+        Start("TotalEnemies=150");
+        finished = Run("finish 3 3 0");
+        Assert.Contains("unlocked ACHIEVEMENT_ID_FIRST_HUNDRED", finished);
+        Assert.DoesNotContain("CYBORG", finished);
     }
 
     [Fact]
