@@ -176,15 +176,15 @@ public class MagazineItemDescription : MonoBehaviour {
                            
                 // Bonuses are stored as percentages and simply added before scaling, e.g. 10 + 5
                 // gives damage * 1.15.
-                float daddict_0 = PrefManager.GetFloatPref(PrefManager.TowerDamageBonus, towerId) + PrefManager.GetFloatPref(PrefManager.BonusSkillDamage) ;
-                float aspluser_0 = PrefManager.GetFloatPref(PrefManager.TowerAttackSpeedBonus, towerId) + PrefManager.GetFloatPref(PrefManager.BonusSkillSpeed);
+                float damagePercent_0 = PrefManager.GetFloatPref(PrefManager.TowerDamageBonus, towerId) + PrefManager.GetFloatPref(PrefManager.BonusSkillDamage) ;
+                float speedPercent_0 = PrefManager.GetFloatPref(PrefManager.TowerAttackSpeedBonus, towerId) + PrefManager.GetFloatPref(PrefManager.BonusSkillSpeed);
 
-                float damage_0 = towerParametrs.towerParametrs[towerId].damage * (1f+(daddict_0/100f));
+                float damage_0 = towerParametrs.towerParametrs[towerId].damage * (1f+(damagePercent_0/100f));
                
-                float vFire_asluser_0 = towerParametrs.towerParametrs[towerId].vFire * (1f + (aspluser_0 / 100f));
+                float vFire_0 = towerParametrs.towerParametrs[towerId].vFire * (1f + (speedPercent_0 / 100f));
 
                 type_0_damageText.transform.GetChild(0).GetComponent<Text>().text = damage_0.ToString();
-                type_0_asText.transform.GetChild(0).GetComponent<Text>().text = vFire_asluser_0.ToString();
+                type_0_asText.transform.GetChild(0).GetComponent<Text>().text = vFire_0.ToString();
                 needXpText.gameObject.SetActive(false);
                 break;
 
@@ -206,7 +206,7 @@ public class MagazineItemDescription : MonoBehaviour {
 
                 // Index 0 of this list is the attack-speed percent and index 1 the damage percent
                 // the upgrade would set; a shorter list throws.
-                List<int> additionalBonus1 = updater.magazine.GetAdditionalBonus(updater);
+                List<int> additionalBonus2 = updater.magazine.GetAdditionalBonus(updater);
 
                 float vFire = towerParametrs.towerParametrs[towerId].vFire* (1f + (PrefManager.GetFloatPref(PrefManager.TowerAttackSpeedBonus, towerId) + PrefManager.GetFloatPref(PrefManager.BonusSkillSpeed)) / 100f);
                 float damage = towerParametrs.towerParametrs[towerId].damage *(1f+ (PrefManager.GetFloatPref(PrefManager.TowerDamageBonus,towerId)+ PrefManager.GetFloatPref(PrefManager.BonusSkillDamage))/100f);
@@ -214,37 +214,37 @@ public class MagazineItemDescription : MonoBehaviour {
 
                 // The upgrade replaces the tower's own bonus but keeps the global skill bonus, so
                 // only the tower part changes.
-                float vFire_asluser = towerParametrs.towerParametrs[towerId].vFire * (1f + (additionalBonus1[0] + PrefManager.GetFloatPref(PrefManager.BonusSkillSpeed)) / 100f);
-                float damage_asluser = towerParametrs.towerParametrs[towerId].damage * (1f + (additionalBonus1[1] + PrefManager.GetFloatPref(PrefManager.BonusSkillDamage)) / 100f);
+                float vFire_upgrade = towerParametrs.towerParametrs[towerId].vFire * (1f + (additionalBonus2[0] + PrefManager.GetFloatPref(PrefManager.BonusSkillSpeed)) / 100f);
+                float damage_upgrade = towerParametrs.towerParametrs[towerId].damage * (1f + (additionalBonus2[1] + PrefManager.GetFloatPref(PrefManager.BonusSkillDamage)) / 100f);
 
-                string damageBonus1 = string.Empty;
-                if (damage_asluser - damage >= 0)
+                string damageBonus2 = string.Empty;
+                if (damage_upgrade - damage >= 0)
                 {
                     // Difference is cut, not rounded, to two decimals, e.g. 3.456 shows "+3.45"
                     // and -1.239 shows "-1.23"; zero shows "+0".
-                    damageBonus1 = "+" + ((int)(100 * (damage_asluser - damage)) / 100f).ToString();
+                    damageBonus2 = "+" + ((int)(100 * (damage_upgrade - damage)) / 100f).ToString();
                 }
                 else
                 {
-                    damageBonus1 = ((int)(100 * (damage_asluser - damage)) / 100f).ToString();
+                    damageBonus2 = ((int)(100 * (damage_upgrade - damage)) / 100f).ToString();
                 }
-                string vFireBonus1 = string.Empty;
-                if (vFire_asluser - vFire >= 0)
+                string vFireBonus2 = string.Empty;
+                if (vFire_upgrade - vFire >= 0)
                 {
-                    vFireBonus1 = "+" + ((int)(100 * (vFire_asluser - vFire)) / 100f).ToString();
+                    vFireBonus2 = "+" + ((int)(100 * (vFire_upgrade - vFire)) / 100f).ToString();
                 }
                 else
                 {
-                    vFireBonus1 = ((int)(100 * (vFire_asluser - vFire)) / 100f).ToString();
+                    vFireBonus2 = ((int)(100 * (vFire_upgrade - vFire)) / 100f).ToString();
                 }
-                type_2_damageText.transform.GetChild(0).GetComponent<Text>().text = damage.ToString() + "\n" + damageBonus1;
-                type_2_asText.transform.GetChild(0).GetComponent<Text>().text = vFire.ToString() + "\n" + vFireBonus1;
+                type_2_damageText.transform.GetChild(0).GetComponent<Text>().text = damage.ToString() + "\n" + damageBonus2;
+                type_2_asText.transform.GetChild(0).GetComponent<Text>().text = vFire.ToString() + "\n" + vFireBonus2;
 
                 break;
             case 3:
                 // PlayerBonus with index 1 is the extra percent applied to both plane and rocket
                 // damage.
-                float daddict_3 = PrefManager.GetFloatPref(PrefManager.PlaneDamageBonus, towerId)+ PrefManager.GetFloatPref(PrefManager.PlayerBonus,1);
+                float damagePercent_3 = PrefManager.GetFloatPref(PrefManager.PlaneDamageBonus, towerId)+ PrefManager.GetFloatPref(PrefManager.PlayerBonus,1);
 
                 int index3 = 0;
 
@@ -269,7 +269,7 @@ public class MagazineItemDescription : MonoBehaviour {
                 }
                 // Damage is count times per-unit damage, e.g. 3 planes of 20 with a 50% bonus give
                 // 90.
-                float damage_3 = num_user * skillParametrs.planeParametrs[index3].damage *(1f+ (daddict_3 / 100f)) ;
+                float damage_3 = num_user * skillParametrs.planeParametrs[index3].damage *(1f+ (damagePercent_3 / 100f)) ;
                 type_3_damageText.transform.GetChild(0).GetComponent<Text>().text = damage_3.ToString();
 
                 float radius_3 = skillParametrs.planeParametrs[index3].radius;
@@ -298,40 +298,40 @@ public class MagazineItemDescription : MonoBehaviour {
                 {
                     num_user4 = skillParametrs.planeParametrs[index_4].num;
                 }
-                float damage_3_4 = num_user4 * skillParametrs.planeParametrs[index_4].damage * (1f + (PrefManager.GetFloatPref(PrefManager.PlaneDamageBonus, towerId)+ PrefManager.GetFloatPref(PrefManager.PlayerBonus, 1))/100f);
+                float damage_4 = num_user4 * skillParametrs.planeParametrs[index_4].damage * (1f + (PrefManager.GetFloatPref(PrefManager.PlaneDamageBonus, towerId)+ PrefManager.GetFloatPref(PrefManager.PlayerBonus, 1))/100f);
                 // Same count and level as the current damage; only the plane damage percent is
                 // swapped for the upgrade's value at index 1.
-                float damage_3_4asluser = num_user4 * skillParametrs.planeParametrs[index_4].damage * (1f + (additionalBonus4[1] + PrefManager.GetFloatPref(PrefManager.PlayerBonus, 1)) / 100f);
+                float damage_4_upgrade = num_user4 * skillParametrs.planeParametrs[index_4].damage * (1f + (additionalBonus4[1] + PrefManager.GetFloatPref(PrefManager.PlayerBonus, 1)) / 100f);
                 string damageBonus4 = string.Empty;
 
-                if (damage_3_4asluser - damage_3_4 >= 0)
+                if (damage_4_upgrade - damage_4 >= 0)
                 {
-                    damageBonus4 = "+" + ((int)(100 * (damage_3_4asluser - damage_3_4)) / 100f).ToString();
+                    damageBonus4 = "+" + ((int)(100 * (damage_4_upgrade - damage_4)) / 100f).ToString();
                 }
                 else
                 {
-                    damageBonus4 = ((int)(100 * (damage_3_4asluser - damage_3_4)) / 100f).ToString();
+                    damageBonus4 = ((int)(100 * (damage_4_upgrade - damage_4)) / 100f).ToString();
                 }
 
-                type_4_damageText.transform.GetChild(0).GetComponent<Text>().text = damage_3_4.ToString() + "\n" + damageBonus4;
+                type_4_damageText.transform.GetChild(0).GetComponent<Text>().text = damage_4.ToString() + "\n" + damageBonus4;
                 break;
 
             case 5:
-                int index_5_asluser = 0;
+                int index_5_current = 0;
 
-                while (PrefManager.HasPref(PrefManager.PlaneBonus, 0, index_5_asluser + 1))
+                while (PrefManager.HasPref(PrefManager.PlaneBonus, 0, index_5_current + 1))
                 {
-                    index_5_asluser++;
+                    index_5_current++;
                 }
 
-                int num_user_5asluser=0;
-                if (PrefManager.HasPref(PrefManager.PlaneBonus, 0, index_5_asluser))
+                int num_user_5_current=0;
+                if (PrefManager.HasPref(PrefManager.PlaneBonus, 0, index_5_current))
                 {
-                    num_user_5asluser = PrefManager.GetIntPref(PrefManager.PlaneBonus, 0, index_5_asluser) + skillParametrs.planeParametrs[index_5_asluser].num;
+                    num_user_5_current = PrefManager.GetIntPref(PrefManager.PlaneBonus, 0, index_5_current) + skillParametrs.planeParametrs[index_5_current].num;
                 }
                 else
                 {
-                    num_user_5asluser = skillParametrs.planeParametrs[index_5_asluser].num;
+                    num_user_5_current = skillParametrs.planeParametrs[index_5_current].num;
                 }
 
                 int num_user_5 = 0;
@@ -346,47 +346,47 @@ public class MagazineItemDescription : MonoBehaviour {
                     num_user_5 = skillParametrs.planeParametrs[updater.GetIdBonus()].num;
                 }
 
-                float damage_5_asluser = num_user_5asluser * skillParametrs.planeParametrs[index_5_asluser].damage * (1f + (PrefManager.GetFloatPref(PrefManager.PlaneDamageBonus, towerId) + PrefManager.GetFloatPref(PrefManager.PlayerBonus, 1)) / 100f);
+                float damage_5_current = num_user_5_current * skillParametrs.planeParametrs[index_5_current].damage * (1f + (PrefManager.GetFloatPref(PrefManager.PlaneDamageBonus, towerId) + PrefManager.GetFloatPref(PrefManager.PlayerBonus, 1)) / 100f);
                 float damage_5 = num_user_5*skillParametrs.planeParametrs[updater.GetIdBonus()].damage* (1f + (PrefManager.GetFloatPref(PrefManager.PlaneDamageBonus,towerId)+ PrefManager.GetFloatPref(PrefManager.PlayerBonus, 1))/100f);
 
                 string bonusDamage5 = string.Empty;
                 // The sign here is new minus current, the reverse order of types 2 and 4, so a
                 // better unlock still shows a plus.
-                if (damage_5 - damage_5_asluser >= 0)
+                if (damage_5 - damage_5_current >= 0)
                 {
-                    bonusDamage5 = "+" + ((int)(100 * (damage_5 - damage_5_asluser)) / 100f).ToString();
+                    bonusDamage5 = "+" + ((int)(100 * (damage_5 - damage_5_current)) / 100f).ToString();
                 }
                 else
                 {
-                    bonusDamage5 = ((int)(100 * (damage_5 - damage_5_asluser)) / 100f).ToString();
+                    bonusDamage5 = ((int)(100 * (damage_5 - damage_5_current)) / 100f).ToString();
                 }
-                type_5_damageText.transform.GetChild(0).GetComponent<Text>().text = damage_5_asluser.ToString() + "\n" + bonusDamage5;
+                type_5_damageText.transform.GetChild(0).GetComponent<Text>().text = damage_5_current.ToString() + "\n" + bonusDamage5;
 
-                float radius_5_asluser = skillParametrs.planeParametrs[index_5_asluser].radius;
+                float radius_5_current = skillParametrs.planeParametrs[index_5_current].radius;
                 float radius_5 = skillParametrs.planeParametrs[updater.GetIdBonus()].radius;
                 string bonusRadius5 = string.Empty;
-                if (radius_5 - radius_5_asluser>= 0)
+                if (radius_5 - radius_5_current>= 0)
                 {
-                    bonusRadius5 = "+" + ((int)(100 * (radius_5 - radius_5_asluser)) / 100f).ToString();
+                    bonusRadius5 = "+" + ((int)(100 * (radius_5 - radius_5_current)) / 100f).ToString();
                 }
                 else
                 {
-                    bonusRadius5 = ((int)(100 * (radius_5 - radius_5_asluser)) / 100f).ToString();
+                    bonusRadius5 = ((int)(100 * (radius_5 - radius_5_current)) / 100f).ToString();
                 }
-                type_5_radiusText.transform.GetChild(0).GetComponent<Text>().text = radius_5_asluser.ToString() + "\n" + bonusRadius5;
+                type_5_radiusText.transform.GetChild(0).GetComponent<Text>().text = radius_5_current.ToString() + "\n" + bonusRadius5;
 
-                float reaction_5_asluser = skillParametrs.planeParametrs[index_5_asluser].attackTime;
+                float reaction_5_current = skillParametrs.planeParametrs[index_5_current].attackTime;
                 float reaction_5 = skillParametrs.planeParametrs[updater.GetIdBonus()].attackTime;
                 string bonusReaction = string.Empty;
-                if (reaction_5 - reaction_5_asluser >= 0)
+                if (reaction_5 - reaction_5_current >= 0)
                 {
-                    bonusReaction = "+" + ((int)(100 * (reaction_5 - reaction_5_asluser)) / 100f).ToString();
+                    bonusReaction = "+" + ((int)(100 * (reaction_5 - reaction_5_current)) / 100f).ToString();
                 }
                 else
                 {
-                    bonusReaction = ((int)(100 * (reaction_5 - reaction_5_asluser)) / 100f).ToString();
+                    bonusReaction = ((int)(100 * (reaction_5 - reaction_5_current)) / 100f).ToString();
                 }
-                type_5_timeReactionText.transform.GetChild(0).GetComponent<Text>().text = reaction_5_asluser.ToString() + "\n" + bonusReaction;
+                type_5_timeReactionText.transform.GetChild(0).GetComponent<Text>().text = reaction_5_current.ToString() + "\n" + bonusReaction;
                 break;
 
             case 6:
@@ -417,7 +417,7 @@ public class MagazineItemDescription : MonoBehaviour {
 
                 // Current damage uses this skill's level index, not the highest bought level as in
                 // type 3.
-                float damage_6_asluser = num_6 * skillParametrs.planeParametrs[index_6].damage*(1f + (PrefManager.GetFloatPref(PrefManager.PlaneDamageBonus, towerId) + PrefManager.GetFloatPref(PrefManager.PlayerBonus, 1)) / 100f);
+                float damage_6_current = num_6 * skillParametrs.planeParametrs[index_6].damage*(1f + (PrefManager.GetFloatPref(PrefManager.PlaneDamageBonus, towerId) + PrefManager.GetFloatPref(PrefManager.PlayerBonus, 1)) / 100f);
                 float damage_6=0;
                 if (!updater.GetInfoBuy())
                 {
@@ -429,19 +429,19 @@ public class MagazineItemDescription : MonoBehaviour {
 
                 }
                 string bonusDamage = string.Empty;
-                if (damage_6 - damage_6_asluser >= 0)
+                if (damage_6 - damage_6_current >= 0)
                 {
-                    bonusDamage = "+" + ((int)(100 * (damage_6-damage_6_asluser)) / 100f).ToString();
+                    bonusDamage = "+" + ((int)(100 * (damage_6-damage_6_current)) / 100f).ToString();
                 }
                 else
                 {
-                    bonusDamage = ((int)(100 * (damage_6 - damage_6_asluser)) / 100f).ToString();
+                    bonusDamage = ((int)(100 * (damage_6 - damage_6_current)) / 100f).ToString();
                 }
-                type_6_damageText.transform.GetChild(0).GetComponent<Text>().text = damage_6_asluser.ToString()+"\n"+ bonusDamage;
+                type_6_damageText.transform.GetChild(0).GetComponent<Text>().text = damage_6_current.ToString()+"\n"+ bonusDamage;
                 break;
 
             case 7:
-                float daddict_7 = PrefManager.GetFloatPref(PrefManager.RocketDamageBonus, towerId) + PrefManager.GetFloatPref(PrefManager.PlayerBonus, 1);
+                float damagePercent_7 = PrefManager.GetFloatPref(PrefManager.RocketDamageBonus, towerId) + PrefManager.GetFloatPref(PrefManager.PlayerBonus, 1);
 
                 int index7 = 0;
 
@@ -459,8 +459,8 @@ public class MagazineItemDescription : MonoBehaviour {
                     num_user7 = skillParametrs.rocketParametrs[index7].num;
                 }
 
-                float daage_7 = num_user7 * skillParametrs.rocketParametrs[index7].damage * (1f + (daddict_7/100f));
-                type_7_damageText.transform.GetChild(0).GetComponent<Text>().text = daage_7.ToString();
+                float damage_7 = num_user7 * skillParametrs.rocketParametrs[index7].damage * (1f + (damagePercent_7/100f));
+                type_7_damageText.transform.GetChild(0).GetComponent<Text>().text = damage_7.ToString();
 
                 float radius_7 = skillParametrs.rocketParametrs[index7].radius;
                 type_7_radiusText.transform.GetChild(0).GetComponent<Text>().text = radius_7.ToString();
@@ -488,41 +488,41 @@ public class MagazineItemDescription : MonoBehaviour {
                 {
                     num_user8 = skillParametrs.rocketParametrs[index8].num;
                 }
-                float daddict_8 = num_user8 * skillParametrs.rocketParametrs[index8].damage * (1f + (PrefManager.GetFloatPref(PrefManager.RocketDamageBonus, towerId)+ PrefManager.GetFloatPref(PrefManager.PlayerBonus, 1))/100f);
+                float damage_8 = num_user8 * skillParametrs.rocketParametrs[index8].damage * (1f + (PrefManager.GetFloatPref(PrefManager.RocketDamageBonus, towerId)+ PrefManager.GetFloatPref(PrefManager.PlayerBonus, 1))/100f);
                 // The upgrade replaces the rocket damage percent with index 1 of the list while
                 // keeping PlayerBonus.
-                float daddict_8_asluser = num_user8 * skillParametrs.rocketParametrs[index8].damage * (1f + (additionalBonus8[1]+ PrefManager.GetFloatPref(PrefManager.PlayerBonus, 1)) / 100f);
+                float damage_8_upgrade = num_user8 * skillParametrs.rocketParametrs[index8].damage * (1f + (additionalBonus8[1]+ PrefManager.GetFloatPref(PrefManager.PlayerBonus, 1)) / 100f);
                 string damageBonus8 = string.Empty;
 
-                if (daddict_8_asluser - daddict_8 >= 0)
+                if (damage_8_upgrade - damage_8 >= 0)
                 {
-                    damageBonus8 = "+" + ((int)(100 * (daddict_8_asluser - daddict_8)) / 100f).ToString();
+                    damageBonus8 = "+" + ((int)(100 * (damage_8_upgrade - damage_8)) / 100f).ToString();
                 }
                 else
                 {
-                    damageBonus8 = ((int)(100 * (daddict_8_asluser - daddict_8)) / 100f).ToString();
+                    damageBonus8 = ((int)(100 * (damage_8_upgrade - damage_8)) / 100f).ToString();
                 }
 
-                type_8_damageText.transform.GetChild(0).GetComponent<Text>().text = daddict_8.ToString() + "\n" + damageBonus8;
+                type_8_damageText.transform.GetChild(0).GetComponent<Text>().text = damage_8.ToString() + "\n" + damageBonus8;
                 break;
             case 9:
                 
 
-                int index_9_asluser = 0;
+                int index_9_current = 0;
 
-                while (PrefManager.HasPref(PrefManager.RocketBonus, 0, index_9_asluser+1))
+                while (PrefManager.HasPref(PrefManager.RocketBonus, 0, index_9_current+1))
                 {
-                    index_9_asluser++;
+                    index_9_current++;
                 }
 
-                int num_user_9asluser =0;
-                if (PrefManager.HasPref(PrefManager.RocketBonus, 0, index_9_asluser))
+                int num_user_9_current =0;
+                if (PrefManager.HasPref(PrefManager.RocketBonus, 0, index_9_current))
                 {
-                    num_user_9asluser = PrefManager.GetIntPref(PrefManager.RocketBonus, 0, index_9_asluser) + skillParametrs.rocketParametrs[index_9_asluser].num;
+                    num_user_9_current = PrefManager.GetIntPref(PrefManager.RocketBonus, 0, index_9_current) + skillParametrs.rocketParametrs[index_9_current].num;
                 }
                 else
                 {
-                    num_user_9asluser = skillParametrs.rocketParametrs[index_9_asluser].num;
+                    num_user_9_current = skillParametrs.rocketParametrs[index_9_current].num;
                 }
 
                 int num_user_9 = 0;
@@ -535,45 +535,45 @@ public class MagazineItemDescription : MonoBehaviour {
                     num_user_9 = skillParametrs.rocketParametrs[updater.GetIdBonus()].num;
                 }
 
-                float damage_9_asluser = num_user_9asluser * skillParametrs.rocketParametrs[index_9_asluser].damage * (1f + (PrefManager.GetFloatPref(PrefManager.RocketDamageBonus, towerId) + PrefManager.GetFloatPref(PrefManager.PlayerBonus, 1)) / 100f);
+                float damage_9_current = num_user_9_current * skillParametrs.rocketParametrs[index_9_current].damage * (1f + (PrefManager.GetFloatPref(PrefManager.RocketDamageBonus, towerId) + PrefManager.GetFloatPref(PrefManager.PlayerBonus, 1)) / 100f);
                 float damage_9 = num_user_9 * skillParametrs.rocketParametrs[updater.GetIdBonus()].damage * (1f + (PrefManager.GetFloatPref(PrefManager.RocketDamageBonus, towerId) + PrefManager.GetFloatPref(PrefManager.PlayerBonus, 1)) / 100f);
 
                 string bonusDamage9 = string.Empty;
-                if (damage_9 - damage_9_asluser >= 0)
+                if (damage_9 - damage_9_current >= 0)
                 {
-                    bonusDamage9 = "+" + ((int)(100 * (damage_9 - damage_9_asluser)) / 100f).ToString();
+                    bonusDamage9 = "+" + ((int)(100 * (damage_9 - damage_9_current)) / 100f).ToString();
                 }
                 else
                 {
-                    bonusDamage9 = ((int)(100 * (damage_9 - damage_9_asluser)) / 100f).ToString();
+                    bonusDamage9 = ((int)(100 * (damage_9 - damage_9_current)) / 100f).ToString();
                 }
-                type_9_damageText.transform.GetChild(0).GetComponent<Text>().text = damage_9_asluser.ToString() + "\n" + bonusDamage9;
+                type_9_damageText.transform.GetChild(0).GetComponent<Text>().text = damage_9_current.ToString() + "\n" + bonusDamage9;
 
-                float radius_9_asluser = skillParametrs.rocketParametrs[index_9_asluser].radius;
+                float radius_9_current = skillParametrs.rocketParametrs[index_9_current].radius;
                 float radius_9 = skillParametrs.rocketParametrs[updater.GetIdBonus()].radius;
                 string bonusRadius9 = string.Empty;
-                if (radius_9 - radius_9_asluser >= 0)
+                if (radius_9 - radius_9_current >= 0)
                 {
-                    bonusRadius9 = "+" + ((int)(100 * (radius_9 - radius_9_asluser)) / 100f).ToString();
+                    bonusRadius9 = "+" + ((int)(100 * (radius_9 - radius_9_current)) / 100f).ToString();
                 }
                 else
                 {
-                    bonusRadius9 = ((int)(100 * (radius_9 - radius_9_asluser)) / 100f).ToString();
+                    bonusRadius9 = ((int)(100 * (radius_9 - radius_9_current)) / 100f).ToString();
                 }
-                type_9_radiusText.transform.GetChild(0).GetComponent<Text>().text = radius_9_asluser.ToString() + "\n" + bonusRadius9;
+                type_9_radiusText.transform.GetChild(0).GetComponent<Text>().text = radius_9_current.ToString() + "\n" + bonusRadius9;
 
-                float reaction_9_asluser = skillParametrs.rocketParametrs[index_9_asluser].attackTime;
+                float reaction_9_current = skillParametrs.rocketParametrs[index_9_current].attackTime;
                 float reaction_9 = skillParametrs.rocketParametrs[updater.GetIdBonus()].attackTime;
                 string bonusReaction9 = string.Empty;
-                if (reaction_9 - reaction_9_asluser >= 0)
+                if (reaction_9 - reaction_9_current >= 0)
                 {
-                    bonusReaction9 = "+" + ((int)(100 * (reaction_9 - reaction_9_asluser)) / 100f).ToString();
+                    bonusReaction9 = "+" + ((int)(100 * (reaction_9 - reaction_9_current)) / 100f).ToString();
                 }
                 else
                 {
-                    bonusReaction9 = ((int)(100 * (reaction_9 - reaction_9_asluser)) / 100f).ToString();
+                    bonusReaction9 = ((int)(100 * (reaction_9 - reaction_9_current)) / 100f).ToString();
                 }
-                type_9_timeReactionText.transform.GetChild(0).GetComponent<Text>().text = reaction_9_asluser.ToString() + "\n" + bonusReaction9;
+                type_9_timeReactionText.transform.GetChild(0).GetComponent<Text>().text = reaction_9_current.ToString() + "\n" + bonusReaction9;
                 break;
 
             case 10:
@@ -601,7 +601,7 @@ public class MagazineItemDescription : MonoBehaviour {
 
                 type_10_numText.transform.GetChild(0).GetComponent<Text>().text = num_10.ToString() + "\n" + numBonus10;
 
-                float damage_10_asluser = num_10 * skillParametrs.rocketParametrs[index_10].damage * (1f + (PrefManager.GetFloatPref(PrefManager.RocketDamageBonus, towerId) + PrefManager.GetFloatPref(PrefManager.PlayerBonus, 1)) / 100f);
+                float damage_10_current = num_10 * skillParametrs.rocketParametrs[index_10].damage * (1f + (PrefManager.GetFloatPref(PrefManager.RocketDamageBonus, towerId) + PrefManager.GetFloatPref(PrefManager.PlayerBonus, 1)) / 100f);
                 float damage_10=0f;
                 if (!updater.GetInfoBuy())
                 {
@@ -612,15 +612,15 @@ public class MagazineItemDescription : MonoBehaviour {
                     damage_10 = num_10 * skillParametrs.rocketParametrs[updater.GetIdBonus()].damage * (1f + (PrefManager.GetFloatPref(PrefManager.RocketDamageBonus, towerId) + PrefManager.GetFloatPref(PrefManager.PlayerBonus, 1)) / 100f);
                 }
                 string bonusDamage10 = string.Empty;
-                if (damage_10 - damage_10_asluser >= 0)
+                if (damage_10 - damage_10_current >= 0)
                 {
-                    bonusDamage10 = "+" + ((int)(100 * (damage_10 - damage_10_asluser)) / 100f).ToString();
+                    bonusDamage10 = "+" + ((int)(100 * (damage_10 - damage_10_current)) / 100f).ToString();
                 }
                 else
                 {
-                    bonusDamage10 = ((int)(100 * (damage_10 - damage_10_asluser)) / 100f).ToString();
+                    bonusDamage10 = ((int)(100 * (damage_10 - damage_10_current)) / 100f).ToString();
                 }
-                type_10_damageText.transform.GetChild(0).GetComponent<Text>().text = damage_10_asluser.ToString() + "\n" + bonusDamage10;
+                type_10_damageText.transform.GetChild(0).GetComponent<Text>().text = damage_10_current.ToString() + "\n" + bonusDamage10;
                 break;
             case 11:
                 // Description types move the text into their own field and blank the shared one so
@@ -649,28 +649,28 @@ public class MagazineItemDescription : MonoBehaviour {
                 float damage_all_user_15 = PrefManager.GetFloatPref(PrefManager.BonusSkillDamage);
                 // Global skill bonuses are shown as plain percents; the change is the upgrade
                 // value minus the current, e.g. 15 vs 10 shows "+5%".
-                float vFire_all_user_15asluser = additionalBonusAll[0];
-                float damage_all_user_15asluser = additionalBonusAll[1];
+                float vFire_all_user_15_upgrade = additionalBonusAll[0];
+                float damage_all_user_15_upgrade = additionalBonusAll[1];
 
                 string all_damage_15bonus;
-                if (damage_all_user_15asluser - damage_all_user_15 >= 0)
+                if (damage_all_user_15_upgrade - damage_all_user_15 >= 0)
                 {
-                    all_damage_15bonus = "+"+ (damage_all_user_15asluser - damage_all_user_15).ToString() + "%";
+                    all_damage_15bonus = "+"+ (damage_all_user_15_upgrade - damage_all_user_15).ToString() + "%";
                 }
                 else
                 {
-                    all_damage_15bonus = (damage_all_user_15asluser - damage_all_user_15).ToString() + "%";
+                    all_damage_15bonus = (damage_all_user_15_upgrade - damage_all_user_15).ToString() + "%";
                 }
 
 
                 string all_vfire_15bonus;
-                if (vFire_all_user_15asluser - vfire_all_user_15 >= 0)
+                if (vFire_all_user_15_upgrade - vfire_all_user_15 >= 0)
                 {
-                    all_vfire_15bonus = "+" + (vFire_all_user_15asluser - vfire_all_user_15).ToString() + "%";
+                    all_vfire_15bonus = "+" + (vFire_all_user_15_upgrade - vfire_all_user_15).ToString() + "%";
                 }
                 else
                 {
-                    all_vfire_15bonus = (vFire_all_user_15asluser - vfire_all_user_15).ToString()+"%";
+                    all_vfire_15bonus = (vFire_all_user_15_upgrade - vfire_all_user_15).ToString()+"%";
                 }
                 type_bs_damageText.transform.GetChild(0).GetComponent<Text>().text = damage_all_user_15.ToString()+"%\n"+ all_damage_15bonus;
                 type_bs_asText.transform.GetChild(0).GetComponent<Text>().text = vfire_all_user_15.ToString() + "%\n" + all_vfire_15bonus;
