@@ -9,7 +9,7 @@ public class RewardIcoController : MonoBehaviour
     public RewardPanelController rewardPanel;
     
     private int countToUpdate = 0;
-    private int countToUpdate0 = 60;
+    private int updateInterval = 60;
 
     void Start()
     {
@@ -18,14 +18,14 @@ public class RewardIcoController : MonoBehaviour
 
     void Update()
     {
-        if(countToUpdate > countToUpdate0)
+        if(countToUpdate > updateInterval)
         {
             countToUpdate = 0;   
         }
 
         // Fires once every 61 frames, counting the reset frame, so roughly once a second at 60
         // fps.
-        if(countToUpdate == countToUpdate0)
+        if(countToUpdate == updateInterval)
         {
             // Modulo keeps progress within the current reward; 0.032 keeps a sliver visible.
             fillImage.fillAmount = Mathf.Clamp(
