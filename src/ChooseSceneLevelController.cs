@@ -76,14 +76,11 @@ public class ChooseSceneLevelController : MonoBehaviour
             {
                 // Sprites come from a per-level Resources folder, e.g. idLevel 3 reads
                 // "gfx/levels/level_3/bg".
-                Sprite sprite = Resources.Load<Sprite>("gfx/levels/level_" + idLevel + "/bg");
-                bgImage.sprite = sprite;
-                sprite = Resources.Load<Sprite>("gfx/levels/level_" + idLevel + "/sObj");
-                sObjImage.sprite = sprite;
+                bgImage.sprite = Resources.Load<Sprite>("gfx/levels/level_" + idLevel + "/bg");
+                sObjImage.sprite = Resources.Load<Sprite>("gfx/levels/level_" + idLevel + "/sObj");
                 if (shadowImage != null)
                 {
-                    sprite = Resources.Load<Sprite>("gfx/levels/level_" + idLevel + "/shadow");
-                    shadowImage.sprite = sprite;
+                    shadowImage.sprite = Resources.Load<Sprite>("gfx/levels/level_" + idLevel + "/shadow");
                 }
                 // Shown numbers are one-based, so idLevel 0 displays as 1.
                 levelNumText.text = (idLevel + 1) + "";
